@@ -16,6 +16,26 @@ namespace FSCBridgeToQQCatalyst.QQCatalystBridge {
         Message = 2,
     }
 
+    /// <remarks/>
+    [System.Runtime.Serialization.DataContractAttribute(Name="QQBridgeResponse", Namespace="http://schemas.datacontract.org/2004/07/QQBridgeContracts")]
+    public partial class QQBridgeResponse : object {
+    }
+
+    /// <remarks/>
+    [System.Runtime.Serialization.DataContractAttribute(Name="CompositeType", Namespace="http://schemas.datacontract.org/2004/07/QQBridgeContracts")]
+    public partial class CompositeType : object {
+    }
+
+    /// <summary>
+    /// The fault BridgetoCatalyst answers with when it refuses the data.
+    /// </summary>
+    [System.Runtime.Serialization.DataContractAttribute(Name="ErrorDetail", Namespace="http://schemas.datacontract.org/2004/07/QQBridgeService")]
+    public partial class ErrorDetail : object {
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string ErrorMessage { get; set; }
+    }
+
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(ConfigurationName="QQCatalystBridge.IBridgeFromCatalyst")]
