@@ -207,7 +207,8 @@ namespace FSCBridgeToQQCatalyst
 
                 if (File.Exists(FilePath))
                 {
-                    StreamReader s = new StreamReader(FilePath);
+                    // Disposed when this block is left, also when a line throws.
+                    using StreamReader s = new StreamReader(FilePath);
 
                     //read file
                     while (!s.EndOfStream && i < 3)
@@ -271,8 +272,6 @@ namespace FSCBridgeToQQCatalyst
 
                     }
 
-                    // The reader is not closed when a line throws, so the file handle stays open
-                    // until collected.
                     s.Close();
                 }
                 else
