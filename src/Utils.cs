@@ -42,7 +42,7 @@ namespace FSCBridgeToQQCatalyst
                     // loop stops at index 3 and returns "a,b".
                     if (count == 0)
                     {
-                        return param.Substring(0, lng); ;
+                        return param.Substring(0, lng);
                     }
 
                     lng += 1;
@@ -75,7 +75,7 @@ namespace FSCBridgeToQQCatalyst
 
             string s = "";
             if (l > 1)
-                s = Environment.GetCommandLineArgs()[1].ToString();
+                s = Environment.GetCommandLineArgs()[1];
 
             
             // The raw argument is logged before it is checked, so an empty line is written when no
@@ -85,7 +85,7 @@ namespace FSCBridgeToQQCatalyst
             {
                 if (s != "")
                 {
-                    FilePath = s.ToString();
+                    FilePath = s;
                     return true;
                 }
                 else
@@ -230,7 +230,7 @@ namespace FSCBridgeToQQCatalyst
                                 // A client name already taken from the first line wins over the
                                 // one on the second line.
                                 if (string.IsNullOrEmpty(ClientName))
-                                    ClientName = (str[3]).ToString().Substring(1, (str[3]).ToString().Length - 2);
+                                    ClientName = str[3].Substring(1, str[3].Length - 2);
                                
                                 i++;
                                 break;
@@ -242,7 +242,7 @@ namespace FSCBridgeToQQCatalyst
 
                                 // Field 0 is compared unquoted here, unlike the first line; any
                                 // value other than "2" counts as home.
-                                if ((str[0]).ToString() == "2")
+                                if (str[0] == "2")
                                 {
                                     LOB = "AUTO";
                                 }
@@ -259,10 +259,10 @@ namespace FSCBridgeToQQCatalyst
                                 if (i == 0)
                                 {
                                     //First Line---only for production files
-                                    if ((str[0]).ToString().Substring(1, (str[0]).ToString().Length - 2) == "1")
+                                    if (str[0].Substring(1, str[0].Length - 2) == "1")
                                     {
                                         //This is the main file.
-                                        ClientName = (str[3]).ToString().Substring(1, (str[3]).ToString().Length - 2);
+                                        ClientName = str[3].Substring(1, str[3].Length - 2);
                                     }
                                 }
                                 i++;
