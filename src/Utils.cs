@@ -141,8 +141,7 @@ namespace FSCBridgeToQQCatalyst
         /// <returns></returns>
         public static string MessageCaption()
         {
-            string MessageCaption = Utils.AppName();
-            return MessageCaption;
+            return Utils.AppName();
         }
         /// <summary>
         /// Get the product version
@@ -151,9 +150,8 @@ namespace FSCBridgeToQQCatalyst
         public static string VersionNo()
         {
             Version version = Assembly.GetExecutingAssembly().GetName().Version;
-            String versionString = version.ToString();
 
-            return " v" + versionString;
+            return " v" + version.ToString();
         }
         /// <summary>
         /// This funtion returns the startup path i.e. where the assemblies are running from
@@ -161,8 +159,7 @@ namespace FSCBridgeToQQCatalyst
         /// <returns></returns>
         public static string ReturnInstalledPath()
         {
-            string startPath = Application.StartupPath;
-            return startPath;
+            return Application.StartupPath;
         }
         /// <summary>
         /// Create/Open log file
@@ -186,8 +183,7 @@ namespace FSCBridgeToQQCatalyst
         /// <returns></returns>
         public static string GetAppVersion()
         {
-            string v = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            return v;
+            return System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
         }
 
         /// <summary>
@@ -215,9 +211,8 @@ namespace FSCBridgeToQQCatalyst
                     {
 
                         FileData = s.ReadLine();
-                        string[] str = null;
 
-                        str = FileData.Split(new char[] { ',' });
+                        string[] str = FileData.Split(new char[] { ',' });
 
 
                         // Line index 1 is handled in case 1, index 2 in case 2, and index 0 falls
