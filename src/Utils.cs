@@ -28,11 +28,11 @@ namespace FSCBridgeToQQCatalyst
             try
             {
                 int count = j;
-                int lng = 0;
+                int index = 0;
 
-                while (lng < param.Length)
+                while (index < param.Length)
                 {
-                    if (param[lng] == ch)
+                    if (param[index] == ch)
                     {
                         count -= 1;
                     }
@@ -42,10 +42,10 @@ namespace FSCBridgeToQQCatalyst
                     // loop stops at index 3 and returns "a,b".
                     if (count == 0)
                     {
-                        return param.Substring(0, lng);
+                        return param.Substring(0, index);
                     }
 
-                    lng += 1;
+                    index += 1;
                 }
 
 
@@ -71,10 +71,10 @@ namespace FSCBridgeToQQCatalyst
         {
             // Element 0 is the program path, so only the first real argument is read and any
             // others are ignored.
-            int l = Environment.GetCommandLineArgs().GetLength(0);
+            int argCount = Environment.GetCommandLineArgs().GetLength(0);
 
             string s = "";
-            if (l > 1)
+            if (argCount > 1)
                 s = Environment.GetCommandLineArgs()[1];
 
             
@@ -204,15 +204,15 @@ namespace FSCBridgeToQQCatalyst
                 if (File.Exists(FilePath))
                 {
                     // Disposed when this block is left, also when a line throws.
-                    using StreamReader s = new StreamReader(FilePath);
+                    using StreamReader Reader = new StreamReader(FilePath);
 
                     //read file
-                    while (!s.EndOfStream && i < 3)
+                    while (!Reader.EndOfStream && i < 3)
                     {
 
-                        FileData = s.ReadLine();
+                        FileData = Reader.ReadLine();
 
-                        string[] str = FileData.Split(new char[] { ',' });
+                        string[] Fields = FileData.Split(new char[] { ',' });
 
 
                         // Line index 1 is handled in case 1, index 2 in case 2, and index 0 falls
@@ -225,7 +225,7 @@ namespace FSCBridgeToQQCatalyst
                                 // A client name already taken from the first line wins over the
                                 // one on the second line.
                                 if (string.IsNullOrEmpty(ClientName))
-                                    ClientName = str[3].Substring(1, str[3].Length - 2);
+                                    ClientName = Fields[3].Substring(1, Fields[3].Length - 2);
                                
                                 i++;
                                 break;
@@ -237,7 +237,7 @@ namespace FSCBridgeToQQCatalyst
 
                                 // Field 0 is compared unquoted here, unlike the first line; any
                                 // value other than "2" counts as home.
-                                if (str[0] == "2")
+                                if (Fields[0] == "2")
                                 {
                                     LOB = "AUTO";
                                 }
@@ -254,10 +254,10 @@ namespace FSCBridgeToQQCatalyst
                                 if (i == 0)
                                 {
                                     //First Line---only for production files
-                                    if (str[0].Substring(1, str[0].Length - 2) == "1")
+                                    if (Fields[0].Substring(1, Fields[0].Length - 2) == "1")
                                     {
                                         //This is the main file.
-                                        ClientName = str[3].Substring(1, str[3].Length - 2);
+                                        ClientName = Fields[3].Substring(1, Fields[3].Length - 2);
                                     }
                                 }
                                 i++;
@@ -267,7 +267,7 @@ namespace FSCBridgeToQQCatalyst
 
                     }
 
-                    s.Close();
+                    Reader.Close();
                 }
                 else
                     throw new ArgumentException(string.Format("File does not exist {0}", FilePath));
